@@ -1,0 +1,20 @@
+using UnityEngine;
+using Heyzap;
+using UnityEngine.UI;
+using admob;
+
+/// <summary>
+/// Holds no state or behaviour; it only marks the object it is attached to.
+/// </summary>
+public class MENULOADADS : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using Heyzap;
+
+/// <summary>
+/// Holds no state or behaviour; it only marks the object it is attached to.
+/// </summary>
+public class Panelads : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class redtruck : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		// Resets the selection to truck 1 whenever this object starts.
+		changetruck.trucknum = 1;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
