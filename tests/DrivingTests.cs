@@ -126,7 +126,10 @@ public class DrivingTests
 	{
 		Play.Launch ("GamePlay");
 		var pause = Play.Find<PauseScript> ();
+		pause.pause ();
+		pause.pause ();
 		Truck.steeringWheelControl = false;
+		Scenes.Run (2.5f);
 		pause.pause ();
 		Scenes.Run (2.5f);
 		pause.pause ();

@@ -82,6 +82,10 @@ public class StageTests
 	public void LoadingScreensUnmuteHandOnAndShowAnAdOnlyAfterFourSeconds ()
 	{
 		Play.Launch ("GamePlay");
+		Scenes.Run (3.7f);
+		SceneManager.LoadScene ("GamePlay");
+		Scenes.Run (0.1f);
+		Assert.DoesNotContain ("showInterstitial", Play.Output.ToString ());
 		var screen = Play.Find<loadingads> ();
 		AudioListener.volume = 0;
 		Scenes.Run (4.9f);
@@ -93,7 +97,6 @@ public class StageTests
 		Scenes.Run (0.1f);
 		Assert.False (screen.gameObject.activeSelf);
 		Assert.True (screen.sound.activeSelf);
-		Assert.DoesNotContain ("showInterstitial", Play.Output.ToString ());
 		SceneManager.LoadScene ("GamePlay");
 		Scenes.Run (0.1f);
 		Assert.Contains ("Admob.showInterstitial()", Play.Output.ToString ());
