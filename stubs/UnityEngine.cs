@@ -35,8 +35,6 @@ namespace UnityEngine
 		{
 			return Host.objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).OfType<T> ().FirstOrDefault ();
 		}
-
-		public override string ToString () => name;
 	}
 
 	public class GameObject : Object
@@ -120,7 +118,6 @@ namespace UnityEngine
 			parent?.children.Remove (this);
 			parent = newParent;
 			newParent?.children.Add (this);
-			Host.coroutines.RemoveAll (c => !c.owner.gameObject.activeInHierarchy);
 		}
 	}
 

@@ -6,6 +6,16 @@ public class DrivingTests
 {
 	static RCCCarControllerV2 Truck => Play.Find<RCCCarControllerV2> ();
 
+	/// <summary>Runs the given time, checking that loading hides and time stops only at its end.</summary>
+	static void LoadingHidesAndTimeStopsAfter (GameObject loading, float seconds)
+	{
+		Scenes.Run (seconds - 0.1f);
+		Assert.True (loading.activeSelf);
+		Scenes.Run (0.1f);
+		Assert.False (loading.activeSelf);
+		Assert.Equal (0, Time.timeScale);
+	}
+
 	[Fact]
 	public void ClickFiresABulletThatLastsTwoSeconds ()
 	{
@@ -37,11 +47,7 @@ public class DrivingTests
 		Assert.True (loading.activeSelf);
 		Assert.Equal (new Vector3 (1, 1, 1), over.transform.localScale);
 		Assert.Equal (0, AudioListener.volume);
-		Scenes.Run (2.4f);
-		Assert.True (loading.activeSelf);
-		Scenes.Run (0.1f);
-		Assert.False (loading.activeSelf);
-		Assert.Equal (0, Time.timeScale);
+		LoadingHidesAndTimeStopsAfter (loading, 2.5f);
 	}
 
 	[Fact]
@@ -77,11 +83,7 @@ public class DrivingTests
 		Scenes.Run (0.1f);
 		Assert.True (truck.isKinematic && loading.activeSelf);
 		Assert.Equal (new Vector3 (1, 1, 1), goal.complete.transform.localScale);
-		Scenes.Run (3.9f);
-		Assert.True (loading.activeSelf);
-		Scenes.Run (0.1f);
-		Assert.False (loading.activeSelf);
-		Assert.Equal (0, Time.timeScale);
+		LoadingHidesAndTimeStopsAfter (loading, 4);
 	}
 
 	[Fact]
