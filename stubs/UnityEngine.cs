@@ -1,7 +1,8 @@
 // Stand-in for the parts of the UnityEngine API that the scripts in src/ call, plus Host, which
 // does what the Unity player does: it keeps the loaded scene's objects, calls Start and Update,
 // runs coroutines, counts scaled time and loads scenes from a list the host program registers.
-// It renders, simulates and plays nothing.
+// It renders, simulates and plays nothing; a transform's position is its own and does not follow
+// its parent.
 using System;
 using System.Collections;
 using System.Collections.Generic;
