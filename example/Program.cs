@@ -66,7 +66,6 @@ static class Program
 		var scene = SceneManager.GetActiveScene ().name;
 		var menu = UnityEngine.Object.FindObjectOfType<sceneManager> ();
 		var line = $"{step}: {scene}, time scale {Time.timeScale}, volume {AudioListener.volume}, unlock {PlayerPrefs.GetInt ("unlock")}";
-		var shown = new [] { menu.loading }.Where (o => o.activeSelf).Select (o => o.name);
 		if (scene == "MainMenu") {
 			var open = Enumerable.Range (0, menu.Levels.childCount).Where (i => !menu.Levels.GetChild (i).GetChild (2).gameObject.activeSelf);
 			line += ", open stages " + string.Join (" ", open.Select (i => i + 1));
@@ -76,10 +75,9 @@ static class Program
 			line += ", steering " + (truck.GetComponent<RCCCarControllerV2> ().steeringWheelControl ? "on" : "off");
 			line += truck.GetComponent<RCCCarControllerV2> ().enabled ? "" : ", controller off";
 			line += truck.GetComponent<Rigidbody> ().isKinematic ? ", truck frozen" : "";
-			var scaled = new [] { "over", "complete" }.Where (n => GameObject.Find (n).transform.localScale.x > 0);
-			var active = new [] { "pausemenu", "fade", "uperbox", "levelcomplete", "sound" }.Where (n => GameObject.Find (n) != null);
-			shown = shown.Concat (scaled).Concat (active);
 		}
+		var shown = new [] { "loading", "pausemenu", "fade", "uperbox", "levelcomplete", "sound" }.Where (n => GameObject.Find (n) != null)
+			.Concat (new [] { "over", "complete" }.Where (n => GameObject.Find (n)?.transform.localScale.x > 0));
 		Console.WriteLine (line + "; shown: " + string.Join (", ", shown));
 	}
 }
