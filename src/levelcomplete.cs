@@ -8,7 +8,9 @@ public class levelcomplete : MonoBehaviour
 	Rigidbody Temp;
 
 	void Start () {
-		AudioListener.volume = 1;
+		if (!sceneManager.mute) {
+			AudioListener.volume = 1;
+		}
 	}
 
 	void Update () {

@@ -29,12 +29,14 @@ public class loadingads : MonoBehaviour {
 		
 	}
 	/// <summary>
-	/// Unmutes after five seconds, then one second later swaps this screen out for the sound
-	/// object.
+	/// Unmutes after five seconds unless the player muted, then one second later swaps this screen
+	/// out for the sound object.
 	/// </summary>
 	IEnumerator gotogame(){
 		yield return new WaitForSeconds(5);
-		AudioListener.volume = 1;
+		if (!sceneManager.mute) {
+			AudioListener.volume = 1;
+		}
 		yield return new WaitForSeconds(1); 
 		gameObject.SetActive (false);
 		sound.SetActive (true);
