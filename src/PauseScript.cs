@@ -30,8 +30,8 @@ public class PauseScript : MonoBehaviour
 				temp = true;
 			}
 			pausemenu.SetActive (true);
-			// Timescale drops to 0 only when adscall ends 2.5 seconds later; resuming before then
-			// is undone when the coroutine freezes time.
+			// Timescale drops to 0 only when adscall ends 2.5 seconds later, and only if the game
+			// is still paused then.
 			StartCoroutine (adscall ());
 		} else if (!paused) {
 			if (temp) {
@@ -58,6 +58,8 @@ public class PauseScript : MonoBehaviour
 		}
 		yield return new WaitForSeconds(2f);
 		Loading.SetActive (false);
-		Time.timeScale = 0;
+		if (paused) {
+			Time.timeScale = 0;
+		}
 	}
 }

@@ -32,11 +32,11 @@ public class changetruck : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Steps back and wraps 1 to 2.
+	/// Steps back and wraps 1, or the unset 0, to 2.
 	/// </summary>
 	public void changetruck2(){
 		trucknum--;
-		if (trucknum == 0) {
+		if (trucknum <= 0) {
 			trucknum = 2;
 		}
 	}

@@ -71,8 +71,11 @@ public class sceneManager : MonoBehaviour {
 		scenename = "MainMenu";
 		StartCoroutine (adscall ());
 		PlayerPrefs.SetString ("Step", "GamePlay");
-		// Adds one to the saved progress on every call, even when the stage was already counted.
-		PlayerPrefs.SetInt ("unlock", PlayerPrefs.GetInt("unlock") + 1);
+		// Opens the stage after the one just finished, unless progress is already past it or the
+		// stage was the last of the fifteen.
+		if (PlayerPrefs.GetInt("unlock") <= level && level < 15) {
+			PlayerPrefs.SetInt ("unlock", level + 1);
+		}
 	}
 
 	public void Gotomainmenu(){

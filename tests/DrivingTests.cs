@@ -124,7 +124,7 @@ public class DrivingTests
 	}
 
 	[Fact]
-	public void ResumeGivesBackOnlyTheSteeringPauseTookAway ()
+	public void EarlyResumeKeepsTimeRunningAndGivesBackOnlyTheSteeringPauseTookAway ()
 	{
 		Play.Launch ("GamePlay");
 		var pause = Play.Find<PauseScript> ();
@@ -132,6 +132,7 @@ public class DrivingTests
 		pause.pause ();
 		Truck.steeringWheelControl = false;
 		Scenes.Run (2.5f);
+		Assert.Equal (1, Time.timeScale);
 		pause.pause ();
 		Scenes.Run (2.5f);
 		pause.pause ();

@@ -62,8 +62,11 @@ public class MenuTests
 		Assert.Equal (4, sceneManager.level);
 		Press (m => m.playagain (), "GamePlay");
 		Assert.Equal (4, sceneManager.level);
+		PlayerPrefs.SetInt ("unlock", 4);
 		Press (m => m.MainMEnuComplete (), "MainMenu");
-		Assert.Equal (4, PlayerPrefs.GetInt ("unlock"));
+		Assert.Equal (5, PlayerPrefs.GetInt ("unlock"));
+		Press (m => m.MainMEnuComplete (), "MainMenu");
+		Assert.Equal (5, PlayerPrefs.GetInt ("unlock"));
 		Press (m => m.Gotomainmenu (), "MainMenu");
 		Assert.False (sceneManager.InventoryHandle);
 		Press (m => m.Inevtory (), "MainMenu");
@@ -71,11 +74,13 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void NextAfterStageFifteenGoesToTheMenu ()
+	public void AfterStageFifteenNextAndTheMenuButtonOpenTheMenu ()
 	{
-		Play.Launch ("GamePlay", level: 15);
+		Play.Launch ("GamePlay", level: 15, unlock: 15);
 		Press (m => m.sceneselection (), "MainMenu");
 		Assert.True (sceneManager.NextLevelHandle);
+		Press (m => m.MainMEnuComplete (), "MainMenu");
+		Assert.Equal (15, PlayerPrefs.GetInt ("unlock"));
 	}
 
 	[Fact]
@@ -108,6 +113,9 @@ public class MenuTests
 		Assert.True (choice.Red.activeSelf && !choice.Orange.activeSelf);
 		choice.changetruck1 ();
 		Assert.Equal (1, changetruck.trucknum);
+		changetruck.trucknum = 0;
+		choice.changetruck2 ();
+		Assert.Equal (2, changetruck.trucknum);
 	}
 
 	[Fact]
