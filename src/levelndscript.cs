@@ -55,7 +55,7 @@ public class levelndscript : MonoBehaviour
 
 	IEnumerator missionend ()
 	{
-		// Unscaled by the shown code, so it depends on timeScale still being 1 until the five
+		// The wait counts scaled time, so it depends on timeScale still being 1 until the five
 		// seconds pass.
 		yield return new WaitForSeconds (5);
 		this.levelcomplete.SetActive (true);

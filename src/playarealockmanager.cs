@@ -5,7 +5,7 @@ using UnityEngine;
 public class playarealockmanager : MonoBehaviour
 {
 	/// <summary>
-	/// Neither this field nor soundcall is read by the code shown.
+	/// No script reads this field or calls soundcall.
 	/// </summary>
 	public static int unlock;
 	int time1;
