@@ -6,7 +6,7 @@ public class PauseScript : MonoBehaviour
 {
 	public GameObject pausemenu;
 	public bool paused;
-	bool temp;
+	bool restoresteering;
 	public GameObject Loading;
 
 	void Start ()
@@ -16,8 +16,8 @@ public class PauseScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each call toggles between paused and resumed. temp remembers that steering was on, so
-	/// resuming only restores what pausing turned off.
+	/// Each call toggles between paused and resumed. restoresteering remembers that steering was on,
+	/// so resuming only restores what pausing turned off.
 	/// </summary>
 	public void pause ()
 	{
@@ -27,16 +27,16 @@ public class PauseScript : MonoBehaviour
 			Loading.SetActive (true);
 			if (RCCCarControllerV2.FindObjectOfType<RCCCarControllerV2> ().steeringWheelControl) {
 				RCCCarControllerV2.FindObjectOfType<RCCCarControllerV2> ().steeringWheelControl = false;
-				temp = true;
+				restoresteering = true;
 			}
 			pausemenu.SetActive (true);
 			// Timescale drops to 0 only when adscall ends 2.5 seconds later, and only if the game
 			// is still paused then.
 			StartCoroutine (adscall ());
 		} else if (!paused) {
-			if (temp) {
+			if (restoresteering) {
 				RCCCarControllerV2.FindObjectOfType<RCCCarControllerV2> ().steeringWheelControl = true;
-				temp = false;
+				restoresteering = false;
 			}
 			// Resume always unmutes, ignoring sceneManager.mute.
 			Time.timeScale = 1;

@@ -5,7 +5,7 @@ using UnityEngine;
 public class levelcomplete : MonoBehaviour
 {
 	public GameObject complete;
-	Rigidbody Temp;
+	Rigidbody playerbody;
 
 	void Start () {
 		if (!sceneManager.mute) {
@@ -26,7 +26,7 @@ public class levelcomplete : MonoBehaviour
 			levelndscript.totalenemy = 0;
 			AudioListener.volume = 0;
 			RCCCarControllerV2.FindObjectOfType<RCCCarControllerV2> ().steeringWheelControl = false;
-			Temp = other.gameObject.GetComponent<Rigidbody> ();
+			playerbody = other.gameObject.GetComponent<Rigidbody> ();
 			// Turns off crash detection so that settling onto the road cannot trigger the
 			// game-over panel.
 			gameover.flag = false;
@@ -39,7 +39,7 @@ public class levelcomplete : MonoBehaviour
 	/// </summary>
 	IEnumerator enablecomplete(){
 		yield return new WaitForSeconds(1);
-		Temp.isKinematic = true;
+		playerbody.isKinematic = true;
 		sceneManager.FindObjectOfType<sceneManager> ().loading.SetActive (true);
 		complete.transform.localScale = new Vector3 (1, 1, 1);
 		yield return new WaitForSeconds (1.5f);
