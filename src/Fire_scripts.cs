@@ -27,7 +27,7 @@ public class Fire_scripts : MonoBehaviour
 	{
 		// The bullet spawns at the muzzle transform and flies along its forward axis at 60 units
 		// per second.
-		var bullet = (GameObject)Instantiate(bulletPrefab, bulletSpawn.position, bulletSpawn.rotation);
+		var bullet = Instantiate(bulletPrefab, bulletSpawn.position, bulletSpawn.rotation);
 		bullet.GetComponent<Rigidbody>().velocity = bullet.transform.forward * 60;
 		// Each bullet is destroyed after two seconds, so at most about 120 units of flight remain
 		// in the scene.

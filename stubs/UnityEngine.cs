@@ -15,16 +15,16 @@ namespace UnityEngine
 	{
 		public virtual string name { get; set; }
 
-		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
+		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			var source = (GameObject)original;
+			var source = original as GameObject;
 			var copy = new GameObject (source.name + "(Clone)") { tag = source.tag, activeSelf = source.activeSelf };
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			copy.transform.localScale = source.transform.localScale;
 			foreach (var component in source.components.Where (c => !(c is Transform)))
 				copy.components.Add (component.CopyFor (copy));
-			return copy;
+			return copy as T;
 		}
 
 		public static void Destroy (Object obj, float t = 0)
