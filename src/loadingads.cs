@@ -14,9 +14,7 @@ public class loadingads : MonoBehaviour {
 
 		// Within four seconds of app launch no ad is shown, so the first load of the scene stays
 		// ad-free.
-		if (Time.time < 4) {
-		} 
-		else {
+		if (Time.time >= 4) {
 			admob.Admob.Instance().showInterstitial();
 			admob.Admob.Instance().loadInterstitial();
 		}
